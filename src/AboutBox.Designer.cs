@@ -45,9 +45,9 @@ namespace GrfSyncCommunicator
             // btn_OK
             // 
             this.btn_OK.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.btn_OK.Location = new System.Drawing.Point(260, 115);
+            this.btn_OK.Location = new System.Drawing.Point(250, 115);
             this.btn_OK.Name = "btn_OK";
-            this.btn_OK.Size = new System.Drawing.Size(90, 30);
+            this.btn_OK.Size = new System.Drawing.Size(100, 36);
             this.btn_OK.TabIndex = 3;
             this.btn_OK.Text = "確定";
             this.btn_OK.UseVisualStyleBackColor = true;
@@ -57,7 +57,7 @@ namespace GrfSyncCommunicator
             this.AcceptButton = this.btn_OK;
             this.AutoScaleDimensions = new System.Drawing.SizeF(9F, 19F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(370, 160);
+            this.ClientSize = new System.Drawing.Size(370, 165);
             this.Controls.Add(this.lb_ProductName);
             this.Controls.Add(this.lb_Version);
             this.Controls.Add(this.lb_Copyright);

@@ -30,9 +30,9 @@ namespace GrfSyncCommunicator
             // 
             // btn_Convert
             // 
-            this.btn_Convert.Location = new System.Drawing.Point(382, 220);
+            this.btn_Convert.Location = new System.Drawing.Point(372, 218);
             this.btn_Convert.Name = "btn_Convert";
-            this.btn_Convert.Size = new System.Drawing.Size(90, 30);
+            this.btn_Convert.Size = new System.Drawing.Size(100, 36);
             this.btn_Convert.TabIndex = 1;
             this.btn_Convert.Text = "轉換";
             this.btn_Convert.UseVisualStyleBackColor = true;
@@ -42,7 +42,7 @@ namespace GrfSyncCommunicator
             // 
             this.tb_ConvertMessage.BackColor = System.Drawing.Color.Black;
             this.tb_ConvertMessage.ForeColor = System.Drawing.Color.LimeGreen;
-            this.tb_ConvertMessage.Location = new System.Drawing.Point(12, 258);
+            this.tb_ConvertMessage.Location = new System.Drawing.Point(12, 262);
             this.tb_ConvertMessage.Multiline = true;
             this.tb_ConvertMessage.Name = "tb_ConvertMessage";
             this.tb_ConvertMessage.ReadOnly = true;
@@ -54,7 +54,7 @@ namespace GrfSyncCommunicator
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(9F, 19F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(484, 420);
+            this.ClientSize = new System.Drawing.Size(484, 424);
             this.Controls.Add(this.lb_GrfFiles);
             this.Controls.Add(this.btn_Convert);
             this.Controls.Add(this.tb_ConvertMessage);
