@@ -1,5 +1,6 @@
 using GrfFileFtpSync;
 using GrfConverter;
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -22,7 +23,7 @@ namespace GrfSyncCommunicator.Tests
             var root = NewFolder();
             var grfFile = Path.Combine(root, "bad.grf");
             File.WriteAllBytes(grfFile, Encoding.ASCII.GetBytes(magic).Concat(new byte[8])
-                .Concat(System.BitConverter.GetBytes(intervalMs)).Concat(System.BitConverter.GetBytes(channels)).Concat(new byte[recordBytes]).ToArray());
+                .Concat(BitConverter.GetBytes(intervalMs)).Concat(BitConverter.GetBytes(channels)).Concat(new byte[recordBytes]).ToArray());
             var agent = new GrfConverterAgent(Path.Combine(root, "Converted"));
             var steps = new List<string>();
             agent.ConvertProcess += (step, message) => steps.Add(step);
