@@ -50,7 +50,7 @@ namespace GrfSyncCommunicator
                 if (_ctaManagerMessages.TryGetValue(_currentSelectedNode.Text, out var sb))
                 {
                     tb_GrfConvertAgentMessage.Clear();
-                    tb_GrfConvertAgentMessage.AppendText(sb.ToString());
+                    lock (sb) tb_GrfConvertAgentMessage.AppendText(sb.ToString());
                 }
             }
             else
@@ -70,25 +70,29 @@ namespace GrfSyncCommunicator
                 // The message already ends in "\r\n" and AppendLine adds another, so each entry is
                 // followed by a blank line in the buffer.
                 var message = string.Format("{0} [{1}]\r\n{2}\r\n", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), e.CurrentStep, e.Message);
-                sb.AppendLine(message);
-                if (sb.Length > _messageBoxBufferSize)
+                // Polling, manual conversion and the UI thread all use the buffer, so it is changed and read under its lock.
+                lock (sb)
                 {
-                    int serial = 0;
-                    for (int i = 0; i < 20; i++)
+                    sb.AppendLine(message);
+                    if (sb.Length > _messageBoxBufferSize)
                     {
-                        try
+                        int serial = 0;
+                        for (int i = 0; i < 20; i++)
                         {
-                            // Each pass finds the next '\r' after the previous one, so after 20
-                            // passes serial is the 20th line break. Everything before it is then
-                            // cut, which drops roughly the oldest 20 lines. If fewer breaks exist,
-                            // IndexOf returns -1 and the next pass restarts from index 0.
-                            serial = sb.ToString().IndexOf('\r', serial + 1);
+                            try
+                            {
+                                // Each pass finds the next '\r' after the previous one, so after 20
+                                // passes serial is the 20th line break. Everything before it is then
+                                // cut, which drops roughly the oldest 20 lines. If fewer breaks exist,
+                                // IndexOf returns -1 and the next pass restarts from index 0.
+                                serial = sb.ToString().IndexOf('\r', serial + 1);
+                            }
+                            catch { }
                         }
-                        catch { }
-                    }
-                    if (serial > 0)
-                    {
-                        sb.Remove(0, serial);
+                        if (serial > 0)
+                        {
+                            sb.Remove(0, serial);
+                        }
                     }
                 }
 
@@ -112,11 +116,11 @@ namespace GrfSyncCommunicator
             // key the message dictionaries.
             if (_grfManagerMessages.TryGetValue(e.Node.Name, out sb))
             {
-                tb_GrfFtpSyncMessage.Text = sb.ToString();
+                lock (sb) tb_GrfFtpSyncMessage.Text = sb.ToString();
             }
             if (_ctaManagerMessages.TryGetValue(e.Node.Name, out sb))
             {
-                tb_GrfConvertAgentMessage.Text = sb.ToString();
+                lock (sb) tb_GrfConvertAgentMessage.Text = sb.ToString();
             }
         }
 
@@ -129,7 +133,7 @@ namespace GrfSyncCommunicator
                 if (_grfManagerMessages.TryGetValue(_currentSelectedNode.Text, out var sb))
                 {
                     tb_GrfFtpSyncMessage.Clear();
-                    tb_GrfFtpSyncMessage.AppendText(sb.ToString());
+                    lock (sb) tb_GrfFtpSyncMessage.AppendText(sb.ToString());
                 }
             }
             else
@@ -145,23 +149,26 @@ namespace GrfSyncCommunicator
             if (_grfManagerMessages.TryGetValue(e.Client.DeviceName, out var sb))
             {
                 var message = string.Format("{0} [{1}]\r\n{2}\r\n", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), e.CurrentStep, e.Message);
-                sb.AppendLine(message);
-                if (sb.Length > _messageBoxBufferSize)
+                lock (sb)
                 {
-                    int serial = 0;
-                    for (int i = 0; i < 10; i++)
+                    sb.AppendLine(message);
+                    if (sb.Length > _messageBoxBufferSize)
                     {
-                        try
+                        int serial = 0;
+                        for (int i = 0; i < 10; i++)
                         {
-                            // Same trimming as the convert log but over 10 line breaks, so this
-                            // log loses fewer old lines per overflow.
-                            serial = sb.ToString().IndexOf('\r', serial + 1);
+                            try
+                            {
+                                // Same trimming as the convert log but over 10 line breaks, so this
+                                // log loses fewer old lines per overflow.
+                                serial = sb.ToString().IndexOf('\r', serial + 1);
+                            }
+                            catch { }
                         }
-                        catch { }
-                    }
-                    if (serial > 0)
-                    {
-                        sb.Remove(0, serial);
+                        if (serial > 0)
+                        {
+                            sb.Remove(0, serial);
+                        }
                     }
                 }
                 if (_currentSelectedNode != null)
@@ -240,10 +247,10 @@ namespace GrfSyncCommunicator
                 else
                     tv_GrfDevices.Nodes[node.DeviceName].ImageIndex = 1;
             }
-            // A tree view draws its selected node with SelectedImageIndex, so it is copied from
-            // the node to keep the status icon visible when selected.
+            // The selected node is drawn with its own SelectedImageIndex, which AfterSelect pins, so it
+            // is copied from the node's status icon to keep that visible when selected.
             if (tv_GrfDevices.SelectedNode != null)
-                tv_GrfDevices.SelectedImageIndex = tv_GrfDevices.SelectedNode.ImageIndex;
+                tv_GrfDevices.SelectedNode.SelectedImageIndex = tv_GrfDevices.SelectedNode.ImageIndex;
         }
 
         private void OpenConvertedFileFolder_Click(object sender, EventArgs e)
@@ -278,10 +285,12 @@ namespace GrfSyncCommunicator
 
         private void 手動轉換MToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            // With no device in the profile file there is no node, and nothing to convert.
+            if (_currentSelectedNode == null) return;
             var client = _grfFileFtpSyncClientManager.GetClient(_currentSelectedNode.Text);
 
-            var manualConvertForm = new ManualConvertForm(client);
-            manualConvertForm.ShowDialog();
+            using (var manualConvertForm = new ManualConvertForm(client))
+                manualConvertForm.ShowDialog();
         }
 
         private void 修改設定參數檔案PToolStripMenuItem_Click(object sender, EventArgs e)
@@ -302,8 +311,8 @@ namespace GrfSyncCommunicator
 
         private void 關於AToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            AboutBox aboutBox = new AboutBox();
-            aboutBox.ShowDialog();
+            using (AboutBox aboutBox = new AboutBox())
+                aboutBox.ShowDialog();
         }
 
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
