@@ -239,13 +239,13 @@ namespace GrfSyncCommunicator
         /// </summary>
         private void _deviceStatusUpdate_Tick(object sender, EventArgs e)
         {
-            foreach(var node in _grfFileFtpSyncClientManager.Clients)
+            foreach(var client in _grfFileFtpSyncClientManager.Clients)
             {
                 //20分鐘裡沒接收過新檔才判認為斷訊
-                if((DateTimeOffset.Now - node.LastRecvFileDt).TotalMinutes > 20)
-                    tv_GrfDevices.Nodes[node.DeviceName].ImageIndex = 0;
+                if((DateTimeOffset.Now - client.LastRecvFileDt).TotalMinutes > 20)
+                    tv_GrfDevices.Nodes[client.DeviceName].ImageIndex = 0;
                 else
-                    tv_GrfDevices.Nodes[node.DeviceName].ImageIndex = 1;
+                    tv_GrfDevices.Nodes[client.DeviceName].ImageIndex = 1;
             }
             // The selected node is drawn with its own SelectedImageIndex, which AfterSelect pins, so it
             // is copied from the node's status icon to keep that visible when selected.
