@@ -51,7 +51,7 @@ namespace GrfConverter
                 long records = (data.Length - HeaderSize) / recordSize;
                 for (long r = 0; r < records; r++)
                 {
-                    csv.Append(start.AddMilliseconds((double)r * interval).ToString("yyyy/MM/dd HH:mm:ss.fff", CultureInfo.InvariantCulture));
+                    csv.Append(start.AddMilliseconds(r * interval).ToString("yyyy/MM/dd HH:mm:ss.fff", CultureInfo.InvariantCulture));
                     for (int c = 0; c < channels; c++)
                         csv.Append(',').Append(BitConverter.ToInt32(data, (int)(HeaderSize + r * recordSize + 4 * c)));
                     csv.Append("\r\n");
